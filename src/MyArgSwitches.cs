@@ -93,45 +93,43 @@ namespace MY
                     MyOptions.AddOrUpdateAppSettings("Silent", "1");
                     // GetAutoSilentState reads the saved settings value rather than bSilent, so it
                     // shows what was stored.
-                    MyConsole.WriteLine("Auto silent => " + MyOptions.GetAutoSilentState());
+                    MyConsole.WriteLine(STRINGS.OptionsSilent + MyOptions.GetAutoSilentState());
                 }
                 else if ((aArgLower.Equals("--verbose")) | (aArgLower.Equals("-v")))
                 {
                     MyOptions.bSilent = false;
                     MyOptions.AddOrUpdateAppSettings("Silent", "0");
-                    MyConsole.WriteLine("Auto silent => " + MyOptions.GetAutoSilentState());
+                    MyConsole.WriteLine(STRINGS.OptionsSilent + MyOptions.GetAutoSilentState());
                 }
 
                 if ((aArgLower.Equals("--flat")) | (aArgLower.Equals("-f")))
                 {
                     MyOptions.bFlatten = true;
                     MyOptions.AddOrUpdateAppSettings("Flatten", "1");
-                    MyConsole.WriteLine("Auto flatten => " + MyOptions.GetAutoFlattenState());
+                    MyConsole.WriteLine(STRINGS.OptionsFlatten + MyOptions.GetAutoFlattenState());
                 }
                 else if ((aArgLower.Equals("--noflat")) | (aArgLower.Equals("-nf")))
                 {
                     MyOptions.bFlatten = false;
                     MyOptions.AddOrUpdateAppSettings("Flatten", "0");
-                    MyConsole.WriteLine("Auto flatten => " + MyOptions.GetAutoFlattenState());
+                    MyConsole.WriteLine(STRINGS.OptionsFlatten + MyOptions.GetAutoFlattenState());
                 }
 
                 // The text after the first '=' is parsed, so "--dpi=300" gives 300; values outside
-                // 1..1200 print an error and leave the DPI unchanged, and non-numeric text is
-                // passed over without a message.
+                // 1..1200 and non-numeric text, read as 0, print an error and leave the DPI
+                // unchanged.
                 if ((aArgLower.StartsWith("--dpi=")) | (aArgLower.StartsWith("-d=")))
                 {
-                    if (int.TryParse(aArgLower.Substring(aArgLower.IndexOf('=') + 1), out int inDPI))
+                    int inDPI = MyInt.StrToInt(aArgLower.Substring(aArgLower.IndexOf('=') + 1), 0);
+                    if ((inDPI > 0) && (inDPI <= 1200))
                     {
-                        if ((inDPI > 0) && (inDPI <= 1200))
-                        {
-                            MyOptions.iDPI = inDPI;
-                            MyOptions.AddOrUpdateAppSettings("DPI", inDPI.ToString());
-                            MyConsole.WriteLine(STRINGS.OptionsDPI + MyOptions.GetDPI().ToString());
-                        }
-                        else
-                        {
-                            MyConsole.WriteError(STRINGS.OptionsValueError + "(1/100): " + aArgLower);
-                        }
+                        MyOptions.iDPI = inDPI;
+                        MyOptions.AddOrUpdateAppSettings("DPI", inDPI.ToString());
+                        MyConsole.WriteLine(STRINGS.OptionsDPI + MyOptions.GetDPI().ToString());
+                    }
+                    else
+                    {
+                        MyConsole.WriteError(STRINGS.OptionsValueError + "(1/100): " + aArgLower);
                     }
 
                 }

@@ -34,6 +34,14 @@ namespace MY
         public static void CheckUpdate()
         {
 
+            // un sito alternativo (es. http://127.0.0.1:8123) si imposta con la chiave UpdateSite
+            string? sSite = System.Configuration.ConfigurationManager.AppSettings?.Get("UpdateSite");
+            if (!string.IsNullOrEmpty(sSite))
+            {
+                SITEURL = sSite;
+                SITEAPP = sSite + "/" + APPNAME + ".latest";
+            }
+
             // recupera le informazioni dal sito
             string SiteVersion = GetSiteVersion(SITEAPP);
 

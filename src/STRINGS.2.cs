@@ -12,7 +12,7 @@ namespace MY
     /// them at run time. A new message needs both an English initializer and an Italian assignment,
     /// or it stays English after the switch.
     /// </summary>
-    public static class STRINGS
+    public static partial class STRINGS
     {
         /// <summary>
         /// The two notice lines are joined with a newline, so one value carries both lines.
@@ -99,11 +99,14 @@ namespace MY
         public static string UpdateError = "updating from site ";
 
         /// <summary>
-        /// Only assigns, so calling it again gives the same result. Every field above gets an
-        /// Italian value, and nothing here switches back.
+        /// Loads the English set through SetLangEng, then assigns an Italian value to every field
+        /// above and to those declared only in STRINGS.cs, so calling it again gives the same result.
         /// </summary>
         public static void SetLangIta()
         {
+            // Default is Eng()
+            SetLangEng();
+
             ConsoleCopyright = "*** Copyright (c) 2024 Jane Sample - Vedere la licenza su apps.vendor.example" +
                             "\n*** Gratis per uso personale, per l'uso professionale/commerciale occorre una licenza.";
             // Rebuilt here because the initializer's value is already English. MyInit.cAppName is
@@ -118,7 +121,7 @@ namespace MY
             + "\n*** Opzioni PERMANENTI (una volta impostate, rimangono salvate):"
             + "\n-s      |--silent\tNon restituisce nessun output."
             + "\n-v      |--verbose\tRestituisce un output completo."
-            + "\n-f      |--flatten\tAppiattisce (flatten) form & annotazioni."
+            + "\n-f      |--flat\tAppiattisce (flatten) form & annotazioni."
             + "\n-nf     |--noflat\tNON appiattisce (flatten) form & annotazioni."
             + "\n-d=n    |--dpi=n\tDPI delle immagini generate (predefinito 150)."
             + "\n*** Le OPZIONI CORRENTI sono:";
@@ -161,6 +164,19 @@ namespace MY
             UpdateFound = "Trovato sul sito un aggiornamento alla versione";
             UpdateNotFound = "Il programma è già aggiornato alla versione >=";
             UpdateError = "nell'update dal sito ";
+
+            // Texts declared only in STRINGS.cs.
+            MainConverting = "Conversione... ";
+            MainOverWriteOrExit = "Il file esiste, sovrascrivi 'S'; tutti i file 'TS'; annulla 'N'... ";
+            MainFINISHED = "TERMINATO!";
+            MainNOTCONVERTED = "NON CONVERTITO";
+            MainCONVERTED = "CONVERTITO";
+            MainSKIPPED = "SALTATO";
+            MainERROR = "ERRORE";
+            OptionsSwitchError = "Errore dello switch!";
+            OptionsPleaseWait = "Attendi prego...";
+            OptionsModified = "Modificato : SI";
+            OptionsNotmodified = "Modificato : NO";
         }
     }
 }
