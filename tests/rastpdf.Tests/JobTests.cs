@@ -195,7 +195,7 @@ namespace MY.Tests
             r.Run("-v");
 
             Assert.Equal(("0", "1", "150"), (r.Setting("Silent"), r.Setting("Flatten"), r.Setting("DPI")));
-            string src = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "src");
+            string src = Path.Combine(Rastpdf.RepoRoot(), "src");
             foreach (string f in new[] { "README.html", "LEGGIMI.html", "license.txt", "licenza.txt" })
             {
                 Assert.Equal(File.ReadAllText(Path.Combine(src, f)), File.ReadAllText(Path.Combine(r.AppFolder, f)));

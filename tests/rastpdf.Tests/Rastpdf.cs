@@ -87,12 +87,7 @@ namespace MY.Tests
         /// </summary>
         public static Process StartSite(int port, string version)
         {
-            string dir = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "stubs")))
-            {
-                dir = Path.GetDirectoryName(dir)!;
-            }
-            var site = Process.Start("python3", new[] { Path.Combine(dir, "stubs", "update_site.py"), port.ToString(), version });
+            var site = Process.Start("python3", new[] { Path.Combine(RepoRoot(), "stubs", "update_site.py"), port.ToString(), version });
             for (int i = 0; i < 100; i++)
             {
                 try
@@ -107,6 +102,19 @@ namespace MY.Tests
             }
             site.Kill();
             throw new TimeoutException("update site did not start");
+        }
+
+        /// <summary>
+        /// The checkout's top folder, the first one up from the test binaries that holds stubs/.
+        /// </summary>
+        public static string RepoRoot()
+        {
+            string dir = AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs")))
+            {
+                dir = Path.GetDirectoryName(dir)!;
+            }
+            return dir;
         }
 
         public static int FreePort()
