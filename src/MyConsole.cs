@@ -95,7 +95,7 @@ namespace MY
             {
                 System.Console.WriteLine("       " + s);
             }
-            MyLog.Logger.Error(s);
+            MyLog.Logger.Info(s);
         }
 
 

@@ -83,7 +83,7 @@ namespace MY
             {
                 try
                 {
-                    Stream? resFilestream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(sResourceName);
+                    using Stream? resFilestream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(sResourceName);
                     if (resFilestream != null)
                     {
                         using (FileStream fs = File.Create(sDestFile))
@@ -96,6 +96,7 @@ namespace MY
                     else
                     {
                         MyLog.Logger.Error(STRINGS.FileGenericError + sDestFile);
+                        return (false);
                     }
                 }
                 catch (Exception ex)

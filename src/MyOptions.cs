@@ -83,13 +83,13 @@ namespace MY
         public static int GetDPI()
         {
             // Falls back to the text "150" when the key is absent; a valid stored value also
-            // refreshes iDPI.
+            // refreshes iDPI, an invalid one returns iDPI unchanged.
             string sDPI = System.Configuration.ConfigurationManager.AppSettings?.Get("DPI") ?? c_DEFAULT_DPI.ToString();
             if (int.TryParse(sDPI, out int inDPI) && (inDPI > 0) && (inDPI <= c_MAX_DPI))
             {
                 iDPI = inDPI;
             }
-            return (inDPI);
+            return (iDPI);
         }
         
         public static void AddOrUpdateAppSettings(string key, string value)

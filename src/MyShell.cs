@@ -25,7 +25,8 @@ namespace MY
                 string justFileName = Path.GetFileName(aExpand);
 
                 // The file name part acts as a search pattern, so "*.pdf" matches every PDF in the
-                // folder.
+                // folder; an argument whose folder does not exist matches nothing.
+                if (!Directory.Exists(fullPath)) { continue; }
                 string[] sFiles = Directory.GetFiles(fullPath, justFileName);
                 foreach (string sAFile in sFiles)
                 {

@@ -92,10 +92,10 @@ namespace MY
                 // A one-second timeout limits how long an unreachable site can delay each start.
                 webrequest.Timeout = 1000;
 
-                var resp = (HttpWebResponse)webrequest.GetResponse();
-                var aStream = resp.GetResponseStream();
+                using var resp = (HttpWebResponse)webrequest.GetResponse();
+                using var aStream = resp.GetResponseStream();
 
-                var aReader = new StreamReader(aStream);
+                using var aReader = new StreamReader(aStream);
                 // The whole response body is taken as the version text, so it must hold only a
                 // version string such as 1.2.3.
                 return (aReader.ReadToEnd());

@@ -46,7 +46,7 @@ namespace MY
                 InputFile = aFile;
 
                 IsConverted = false;
-                Compression = ((iDPI < 1200) & (iDPI > 0)) ? iDPI : 150;
+                Compression = ((iDPI <= 1200) & (iDPI > 0)) ? iDPI : 150;
                 Flatten = bFlatten;
 
                 if (!File.Exists(InputFile))
@@ -55,7 +55,7 @@ namespace MY
                 }
 
                 theInfoBar.UpdateFirstField(STRINGS.Main1_Loading);
-                List<MemoryStream> images = ConvertPdfToCompressedJpeg(InputFile, iDPI, Flatten);
+                List<MemoryStream> images = ConvertPdfToCompressedJpeg(InputFile, Compression, Flatten);
 
                 theInfoBar.UpdateTotalProgress(10);
 
@@ -113,7 +113,7 @@ namespace MY
         {
             List<MemoryStream> images = new List<MemoryStream>();
 
-            var stream = new FileStream(pdfPath, FileMode.Open, FileAccess.Read);
+            using var stream = new FileStream(pdfPath, FileMode.Open, FileAccess.Read);
             var pageCount = Conversion.GetPageCount(stream, true, null);
 
             theInfoBar.UpdateTotalProgress(5);
@@ -150,7 +150,6 @@ namespace MY
                 }
             }
 
-            stream.Dispose();
             return (images);
 
         }

@@ -38,9 +38,10 @@ namespace MY.Tests
             Assert.DoesNotContain("/Font", Latin1(a));
             Assert.Equal(1, PageCount(Path.Combine(r.Work, "b c_rasterized.pdf")));
 
-            // A second run never overwrites: the first free name gets _1.
+            // A second run never overwrites: the first free name gets _1; an argument in a folder
+            // that does not exist is skipped.
             r.Env["PDFDIR"] = r.Work;
-            var second = r.Run("a.pdf", "%PDFDIR%/b c.pdf");
+            var second = r.Run("nofolder/a.pdf", "a.pdf", "%PDFDIR%/b c.pdf");
             Assert.Equal(2, second.Code);
             Assert.Equal(2, PageCount(Path.Combine(r.Work, "a_rasterized_1.pdf")));
             Assert.True(File.Exists(Path.Combine(r.Work, "b c_rasterized_1.pdf")));
