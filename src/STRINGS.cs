@@ -1,9 +1,10 @@
 /*
  * Holds every user-facing text as a public static field that the rest of the program reads when it
- * prints. SetLangEng fills all of them with English, and SetLangIta (in STRINGS.2.cs) calls it first
- * and then overwrites the translated ones, so any text missing from the Italian set stays English.
+ * prints. SetLangEng fills all of them with English, and SetLangIta (in STRINGS.Italian.cs) calls
+ * it first and then overwrites the translated ones, so any text missing from the Italian set stays
+ * English.
  * The fields declared here start as empty strings until one of these methods assigns them; the
- * others get their English values from their initializers in STRINGS.2.cs.
+ * others get their English values from their initializers in STRINGS.Italian.cs.
  */
 namespace MY
 {
@@ -103,7 +104,7 @@ Example 2:
 
         /// <summary>
         /// Texts that only SetLangEng and SetLangIta assign; every other text assigned there is
-        /// declared in STRINGS.2.cs with its English value.
+        /// declared in STRINGS.Italian.cs with its English value.
         /// </summary>
         public static string MainConverting = "";
         public static string MainOverWriteOrExit = "";
