@@ -121,7 +121,7 @@ namespace MY
                 if ((aArgLower.StartsWith("--dpi=")) | (aArgLower.StartsWith("-d=")))
                 {
                     int inDPI = MyInt.StrToInt(aArgLower.Substring(aArgLower.IndexOf('=') + 1), 0);
-                    if ((inDPI > 0) && (inDPI <= 1200))
+                    if ((inDPI > 0) && (inDPI <= MyOptions.c_MAX_DPI))
                     {
                         MyOptions.iDPI = inDPI;
                         MyOptions.AddOrUpdateAppSettings("DPI", inDPI.ToString());

@@ -23,7 +23,7 @@ namespace MY
 
         public bool IsConverted { get; set; } = false;
 
-        public int Compression { get; set; } = 150;
+        public int Compression { get; set; } = MyOptions.c_DEFAULT_DPI;
 
         public bool Flatten { get; set; } = MyOptions.bFlatten;
 
@@ -46,7 +46,7 @@ namespace MY
                 InputFile = aFile;
 
                 IsConverted = false;
-                Compression = ((iDPI <= 1200) & (iDPI > 0)) ? iDPI : 150;
+                Compression = ((iDPI <= MyOptions.c_MAX_DPI) & (iDPI > 0)) ? iDPI : MyOptions.c_DEFAULT_DPI;
                 Flatten = bFlatten;
 
                 if (!File.Exists(InputFile))
