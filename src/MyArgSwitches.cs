@@ -59,15 +59,15 @@ namespace MY
 
                 if ((aArgLower.Equals("--readme")) | (aArgLower.Equals("-r")))
                 {
-                    string filelicense = (System.Globalization.CultureInfo.InstalledUICulture.TwoLetterISOLanguageName == "it" ? MyInit.leggimihtm_FILE : MyInit.readmehtm_FILE);
+                    string filereadme = (System.Globalization.CultureInfo.InstalledUICulture.TwoLetterISOLanguageName == "it" ? MyInit.leggimihtm_FILE : MyInit.readmehtm_FILE);
 
-                    if (System.IO.File.Exists(filelicense))
+                    if (System.IO.File.Exists(filereadme))
                     {
-                        MyConsole.LaunchFileAndExitApp(filelicense);
+                        MyConsole.LaunchFileAndExitApp(filereadme);
                     }
                     else
                     {
-                        MyConsole.ExitAppWithErrorMsg(STRINGS.FileNotExists + filelicense);
+                        MyConsole.ExitAppWithErrorMsg(STRINGS.FileNotExists + filereadme);
                     }
                 }
 
