@@ -36,10 +36,9 @@ namespace MY
         {
             // Falls back to "1.0.0" when the assembly carries no version.
             string aVersion = System.Reflection.Assembly.GetExecutingAssembly()?.GetName()?.Version?.ToString() ?? "1.0.0";
-            string aAppName = MyInit.cAppName;
 
             WriteLine("**************************************************************************************");
-            WriteLine("*** " + aAppName + " - " + aVersion);
+            WriteLine("*** " + MyInit.cAppName + " - " + aVersion);
             WriteLine(STRINGS.ConsoleCopyright);
             WriteLine("**************************************************************************************");
 
@@ -51,7 +50,6 @@ namespace MY
         public static void ShowHelp()
         {
 
-            string aAppName = MyInit.cAppName;
             System.Console.WriteLine(STRINGS.ConsoleHelp);
             System.Console.WriteLine(STRINGS.OptionsSilent + MyOptions.GetAutoSilentState());
             System.Console.WriteLine(STRINGS.OptionsDPI + MyOptions.GetDPI().ToString());
