@@ -23,7 +23,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job01_RasterizesEachFileIntoImagePages()
+        public void RasterizesEachFileIntoImagePages()
         {
             var r = new Rastpdf();
             Rastpdf.MakePdf(Path.Combine(r.Work, "a.pdf"), 2);
@@ -48,7 +48,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job02_AFileThatIsNotAPdfIsReportedAndNotCounted()
+        public void AFileThatIsNotAPdfIsReportedAndNotCounted()
         {
             var r = new Rastpdf();
             File.WriteAllText(Path.Combine(r.Work, "bad.pdf"), "not a pdf");
@@ -63,7 +63,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job03_DpiIsUsedAndSavedAndBadValuesAreRefused()
+        public void DpiIsUsedAndSavedAndBadValuesAreRefused()
         {
             var r = new Rastpdf(dpi: 5000);
             Rastpdf.MakePdf(Path.Combine(r.Work, "a.pdf"), 1);
@@ -84,7 +84,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job04_FlattenDrawsAnnotationsAndNoFlattenLeavesThemOut()
+        public void FlattenDrawsAnnotationsAndNoFlattenLeavesThemOut()
         {
             var r = new Rastpdf();
             Rastpdf.MakePdf(Path.Combine(r.Work, "flat.pdf"), 1, annotation: true);
@@ -109,7 +109,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job05_SilentWritesToTheLogOnlyUntilVerbose()
+        public void SilentWritesToTheLogOnlyUntilVerbose()
         {
             var r = new Rastpdf();
             Rastpdf.MakePdf(Path.Combine(r.Work, "a.pdf"), 1);
@@ -129,7 +129,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job06_HelpShowsUsageAndCurrentOptions()
+        public void HelpShowsUsageAndCurrentOptions()
         {
             var run = new Rastpdf().Run("--help");
             Assert.Equal(0, run.Code);
@@ -140,7 +140,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job07_LicenseOpensTheFileOfTheUiLanguage()
+        public void LicenseOpensTheFileOfTheUiLanguage()
         {
             var r = new Rastpdf();
             var run = r.Run("--license");
@@ -152,7 +152,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job08_ReadmeOpensTheGuideOfTheUiLanguage()
+        public void ReadmeOpensTheGuideOfTheUiLanguage()
         {
             var r = new Rastpdf();
             var run = r.Run("-r");
@@ -164,7 +164,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job09_LogOpensTheLogFile()
+        public void LogOpensTheLogFile()
         {
             var run = new Rastpdf().Run("--log");
             Assert.Equal(0, run.Code);
@@ -172,7 +172,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job10_OpenOptOpensTheSettingsFile()
+        public void OpenOptOpensTheSettingsFile()
         {
             var run = new Rastpdf().Run("-oo");
             Assert.Equal(0, run.Code);
@@ -180,7 +180,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job11_NoArgumentsIsAnError()
+        public void NoArgumentsIsAnError()
         {
             var run = new Rastpdf().Run();
             Assert.Equal(255, run.Code);
@@ -188,7 +188,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job12_FirstRunMakesTheUserFolder()
+        public void FirstRunMakesTheUserFolder()
         {
             var r = new Rastpdf(withConfig: false);
             // No settings file yet, so the update check goes through a proxy on a closed port.
@@ -205,7 +205,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job13_UpdateCheckReportsTheSiteVersion()
+        public void UpdateCheckReportsTheSiteVersion()
         {
             int port = Rastpdf.FreePort();
             var r = new Rastpdf(updateSite: "http://127.0.0.1:" + port);
@@ -242,7 +242,7 @@ namespace MY.Tests
         }
 
         [Fact]
-        public void Job14_ItalianMessagesAndHelp()
+        public void ItalianMessagesAndHelp()
         {
             var r = new Rastpdf() { Lang = "it_IT.UTF-8" };
             Rastpdf.MakePdf(Path.Combine(r.Work, "a.pdf"), 1);
